@@ -9,7 +9,7 @@ public class GameController: MonoBehaviour{
 
 	public static GameController Instance;
 
-	public Levelfail levelFailRef;
+	public LevelFail_BikeMaster levelFailRef;
 	public LevelComplte_BikeMaster lvlCompleteScriptRef;
 	public Pause_BikeMaster pauseScriptRef;
 	public SkipLevel_BM skipLvlRef;

@@ -43,14 +43,14 @@ public class LevelComplte_BikeMaster : MonoBehaviour
 			stars[i].SetActive (false);
 		}
 		// Clamps the earned count so the loop below never indexes past the three star objects.
-		if (StarsManager.starCount >= 3) {
-			StarsManager.starCount = 3;
+		if (GameController.starsCollected >= 3) {
+			GameController.starsCollected = 3;
 		} 
-		for (int i = 0; i < StarsManager.starCount; i++) {
+		for (int i = 0; i < GameController.starsCollected; i++) {
 			stars[i].SetActive (true);
 		}
 		// Resets the shared counter so the next run starts collecting stars from zero.
-		StarsManager.starCount = 0;
+		GameController.starsCollected = 0;
 
 		// Unlocks a new level only when this one was the highest reached; replaying an older level
 		// leaves the count alone.
@@ -179,6 +179,8 @@ public class LevelComplte_BikeMaster : MonoBehaviour
         // Awards 1000 coins on every Open, on top of any daily-challenge bonus.
         StoreManager.AddCoins(1000, false);
         this.Invoke("SavetheGame", 0.1f);
+        ShowStarsData();
+        Anim2();
     }
     void SavetheGame() {
     }

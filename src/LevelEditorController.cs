@@ -89,9 +89,11 @@ public class LevelEditorController : MonoBehaviour
     void levelCompleted()
     {
         Debug.Log("editor complete....");
+        if (Application.loadedLevelName == "LEVEL_USERS")
+        {
+            DisplaySummary();
+        }
         TotalScore = PlayerPrefManager.getIntVal(PlayerPrefManager.totalScore,0);
-        // LvlScore is set only by DisplaySummary, which runs later in this method; it holds
-        // whatever value a previous completion left, or 0.
         TotalScore += LvlScore;
         PlayerPrefManager.setIntVal(PlayerPrefManager.totalScore, TotalScore);
         if (SoundManager.obj)
@@ -108,10 +110,6 @@ public class LevelEditorController : MonoBehaviour
         }
         StopCamera();
         Debug.Log("--- totalLevelUnlocked" + PlayerPrefManager.getIntVal(PlayerPrefManager.levelsUnlocked, 1));
-        if (Application.loadedLevelName == "LEVEL_USERS")
-        {
-            DisplaySummary();
-        }
         if ((Application.loadedLevelName == "LevelEditor") && LevelParser.mee)
         {
             LevelParser.mee.saveToServer(true);

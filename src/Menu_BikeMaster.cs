@@ -93,7 +93,7 @@ public class Menu_BikeMaster : MonoBehaviour
 			{
 			PlayerPrefs.SetInt(StoreManager.DailyBonusIndex,0);
 			}
-		
+		Invoke("ShowDailyPage", 1f);
 #endregion
 	}
 	

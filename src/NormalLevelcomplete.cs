@@ -154,7 +154,8 @@ public class NormalLevelcomplete : MonoBehaviour {
 	
 	void  Update ()
 	{
-		
+		if(nowclick && Input.GetMouseButtonDown(0))
+			clickcontrol(Input.mousePosition);
 		
 		
 		
@@ -169,7 +170,7 @@ public class NormalLevelcomplete : MonoBehaviour {
 		if(GameObject.Find("Next").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		{
 			// Set before loading Menu so the menu can tell it was reached from a finished level.
-			Menu.islevelcomplete = true;
+			Menu_OLD.islevelcomplete = true;
 
 				Application.LoadLevel("Menu");
 			
@@ -187,7 +188,7 @@ public class NormalLevelcomplete : MonoBehaviour {
 				Leveltarget.isreset = true;
 				
 				// Scene name is built from the level number, e.g. 3 loads "LEVEL3".
-				Application.LoadLevel("LEVEL"+Menu.Levelnumber);
+				Application.LoadLevel("LEVEL"+Menu_OLD.Levelnumber);
 			
 		}
 		
@@ -198,7 +199,7 @@ public class NormalLevelcomplete : MonoBehaviour {
 		if(GameObject.Find("Createnew").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		{
 			Application.LoadLevel("Menu");
-			Menu.Iscreatenew = true;
+			Menu_OLD.Iscreatenew = true;
 		}
 	}
 	

@@ -24,9 +24,9 @@ public class OutFitSelection : MonoBehaviour
     void Start()
     {
         totalPrice.text = PlayerPrefs.GetInt("TotalMoney").ToString();
-        ChangeCurrentHelmet(PlayerPrefs.GetInt(GameData.currentHelmet));
-        ChangeCurrentJacket(PlayerPrefs.GetInt(GameData.currentJacket));
-        ChangeCurrentTrouser(PlayerPrefs.GetInt(GameData.currentTrouser));
+        ChangeCurrentHelmet(PlayerPrefs.GetInt(GameData.selectedHelmet));
+        ChangeCurrentJacket(PlayerPrefs.GetInt(GameData.selectedJacket));
+        ChangeCurrentTrouser(PlayerPrefs.GetInt(GameData.selectedTrouser));
         // Runs after the three loads because each Change call overwrites the shared price label
         // and price patch. Showing the helmet tab last makes both match the helmet.
         CheckCurrentOutfit(0);

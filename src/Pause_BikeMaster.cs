@@ -21,7 +21,7 @@ public class Pause_BikeMaster : MonoBehaviour {
 		SoundManager.obj.StopBgM ();
 		SoundManager.obj.stopBikeSound ();
 		GameController.startFromSavePoint = false;
-		StarsManager.starCount = 0;
+		GameController.starsCollected = 0;
 	}
 
 	public void Close(){

@@ -34,23 +34,21 @@ public class PriceInfo
         int i = 0;
         priceDetailsList[i] = new PricesDetals();
         priceDetailsList[i].price = new int[10];
-        // The bound is Length - 1, so only slots 0 to 8 are copied and slot 9 keeps the int
-        // default of 0; in table one, price 3000 never reaches the list.
-        for (int ind = 0; ind < (price1.Length-1); ind++)
+        for (int ind = 0; ind < price1.Length; ind++)
         {
             priceDetailsList[i].price[ind] = price1[ind];
         }
         i++;
         priceDetailsList[i] = new PricesDetals();
         priceDetailsList[i].price = new int[10];
-        for (int ind = 0; ind < (price2.Length - 1); ind++)
+        for (int ind = 0; ind < price2.Length; ind++)
         {
             priceDetailsList[i].price[ind] = price2[ind];
         }
         i++;
         priceDetailsList[i] = new PricesDetals();
         priceDetailsList[i].price = new int[10];
-        for (int ind = 0; ind < (price3.Length-1); ind++)
+        for (int ind = 0; ind < price3.Length; ind++)
         {
             priceDetailsList[i].price[ind] = price3[ind];
         }
@@ -59,14 +57,14 @@ public class PriceInfo
         // longer sets the position.
         priceDetailsList[3] = new PricesDetals();
         priceDetailsList[3].price = new int[10];
-        for (int ind = 0; ind < (price4.Length - 1); ind++)
+        for (int ind = 0; ind < price4.Length; ind++)
         {
             priceDetailsList[3].price[ind] = price4[ind];
         }
         i++;
         priceDetailsList[4] = new PricesDetals();
         priceDetailsList[4].price = new int[10];
-        for (int ind = 0; ind < (price5.Length - 1); ind++)
+        for (int ind = 0; ind < price5.Length; ind++)
         {
             priceDetailsList[4].price[ind] = price5[ind];
         }

@@ -156,6 +156,7 @@ public class Tutorialhelp : MonoBehaviour {
 	public void gotoEditor()
 	{
 		AllMenuController_BikeMaster.startwithPage = 2;
+		HelpMode = false;
 
         loading.LoadTheLevel("MainMenu");
 

@@ -1,0 +1,4 @@
+public class BodyTriggerCs {
+	public static bool EditorlevelComplete;
+	public static bool Islevelcompleted;
+}

@@ -1,0 +1,3 @@
+public class DailyBonus {
+	public static int CurrentDay;
+}

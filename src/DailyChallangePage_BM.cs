@@ -1,0 +1,3 @@
+public class DailyChallangePage_BM {
+	public static bool isDailyChalLevelPlaying;
+}

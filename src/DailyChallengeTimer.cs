@@ -1,0 +1,3 @@
+public class DailyChallengeTimer {
+	public static bool DailyChallangeActive;
+}

@@ -1,0 +1,3 @@
+public class Menupage {
+	public static bool fromLevelComplete;
+}

@@ -1,0 +1,3 @@
+public class Motorcycle_Controller {
+	public static int score;
+}

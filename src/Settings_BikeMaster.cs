@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Settings_BikeMaster : MonoBehaviour {
+	public void Open() {
+		gameObject.SetActive (true);
+	}
+}

@@ -1,0 +1,3 @@
+public class biketexturechange {
+	public static bool isbikeclicked;
+}

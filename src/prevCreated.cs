@@ -1,0 +1,3 @@
+public class prevCreated {
+	public static bool lvledit;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class triggercheck {
+	public static Vector3 savepos;
+}
