@@ -14,17 +14,15 @@ static class Program
 	{
 		Scenes.Register();
 		Application.LoadLevel("MainMenu");
-		Host.Frame();
+		Frames(2);
 		string line;
-		while ((line = Console.ReadLine()) != null)
-		{
-			List<string> w = Regex.Matches(line, "\"([^\"]*)\"|(\\S+)").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToList();
-			if (w.Count > 0) Run(w);
-		}
+		while ((line = Console.ReadLine()) != null) Execute(line);
 	}
 
-	static void Run(List<string> w)
+	internal static void Execute(string line)
 	{
+		List<string> w = Regex.Matches(line, "\"([^\"]*)\"|(\\S+)").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToList();
+		if (w.Count == 0) return;
 		GameObject g = null;
 		if (w.Count > 1 && w[0] != "load" && w[0] != "wait" && w[0] != "key" && (g = Find(w[1])) == null)
 		{
@@ -35,7 +33,7 @@ static class Program
 		{
 			case "load":
 				Application.LoadLevel(w[1]);
-				Host.Frame();
+				Frames(2);
 				break;
 			case "wait":
 				Frames((int)Math.Round(float.Parse(w[1], CultureInfo.InvariantCulture) * 30));

@@ -199,6 +199,7 @@ public class BS_Menu : MonoBehaviour {
 		All_Worlds.SetActive(false);
 		Upgrade_Stage.SetActive(false);
 		Menu_Set.SetActive(false);
+		CancelInvoke ("ShowMenu");
 		// selectedWorld is 1-based; world 1 reads the first entry.
 		UnlockLevelNo=PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld-1],1);
 		WolrdSelection.obj.Close ();

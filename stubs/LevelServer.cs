@@ -1,6 +1,7 @@
 // Stand-in for the game's level server (not rebuilt): keeps each level it is given for the run and
 // answers the code it is kept under.
 using System.Collections.Generic;
+using UnityEngine;
 
 public static class LevelServer
 {
@@ -9,6 +10,8 @@ public static class LevelServer
 	public static string Save(string level)
 	{
 		if (!levels.Contains(level)) levels.Add(level);
-		return "LVL" + (levels.IndexOf(level) + 1).ToString("D4");
+		string code = "LVL" + (levels.IndexOf(level) + 1).ToString("D4");
+		Debug.Log("level server stand-in: level kept as " + code);
+		return code;
 	}
 }

@@ -1,0 +1,4 @@
+using Xunit;
+
+[CollectionDefinition("in-process game", DisableParallelization = true)]
+public class InProcessGame { }
