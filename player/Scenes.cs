@@ -48,9 +48,9 @@ static class Scenes
 		return Add<AudioSource>(name, parent).gameObject;
 	}
 
-	static GameObject Page<T>(bool active = false) where T : Component, new()
+	static T Page<T>(bool active = false) where T : Component, new()
 	{
-		return Add<T>(typeof(T).Name, active: active).gameObject;
+		return Add<T>(typeof(T).Name, active: active);
 	}
 
 	static void MainMenu()
@@ -83,12 +83,12 @@ static class Scenes
 		menu.settingsBtn = Obj("settingsBtn", m, 0, -50);
 		menu.settingsBtn.AddComponent<Image>();
 		menu.mgBtn = Obj("mgBtn", m, 0, -150);
-		menu.lvlSelection = Page<LevelSelection_BikeMaster>().GetComponent<LevelSelection_BikeMaster>();
-		menu.settingsRef = Page<Settings_BikeMaster>().GetComponent<Settings_BikeMaster>();
-		menu.userLevelsScriptRef = Page<UserLevels_BM>().GetComponent<UserLevels_BM>();
-		menu.selectWorldRef = Page<SelectWorld_BM>().GetComponent<SelectWorld_BM>();
-		menu.selectMultiPlayerWorldRef = Page<SelectMultiPlayerWorld>().GetComponent<SelectMultiPlayerWorld>();
-		menu.selectMultiPlayerWorldRef.storePageRef = Page<StorePage_BM>().GetComponent<StorePage_BM>();
+		menu.lvlSelection = Page<LevelSelection_BikeMaster>();
+		menu.settingsRef = Page<Settings_BikeMaster>();
+		menu.userLevelsScriptRef = Page<UserLevels_BM>();
+		menu.selectWorldRef = Page<SelectWorld_BM>();
+		menu.selectMultiPlayerWorldRef = Page<SelectMultiPlayerWorld>();
+		menu.selectMultiPlayerWorldRef.storePageRef = Page<StorePage_BM>();
 		menu.DailyBonusPage = Obj("DailyBonusPage");
 
 		GameObject worlds = Obj("All_Worlds");
@@ -269,7 +269,7 @@ static class Scenes
 		game.RateusReff = rate;
 		MultiPlayerFinish race = Add<MultiPlayerFinish>("MultiPlayerFinish", active: false);
 		GameObject r = race.gameObject;
-		race.storePageRef = Page<StorePage_BM>().GetComponent<StorePage_BM>();
+		race.storePageRef = Page<StorePage_BM>();
 		race.objectsType1 = new[] { Obj("ResultBoard", r) };
 		race.objectsType2 = new[] { Obj("ResultButtons", r) };
 		race.objectsType3 = new GameObject[0];

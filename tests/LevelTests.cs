@@ -124,10 +124,12 @@ public class LevelTests
 	[Fact]
 	public void PauseStopsTimeAndSoundAndCloseOrBackResumesThem()
 	{
-		string o = RunAfter(ToLevel1, "button Pause_BikeMaster Open", "show Ping", "wait 1", "show Ping", "show MUSICSOURCE", "show SORUCE1",
+		string o = RunAfter(ToLevel1, "show Bgsource", "show Ambiencesound", "button Pause_BikeMaster Open", "show Ping", "wait 1", "show Ping", "show MUSICSOURCE", "show SORUCE1",
 			"key Escape", "show Pause_BikeMaster", "wait 0.5", "show Ping", "show MUSICSOURCE", "show SORUCE1",
 			"button Pause_BikeMaster Open", "button Pause_BikeMaster Close", "show Pause_BikeMaster", "show MUSICSOURCE",
 			"button Pause_BikeMaster Open", "button Pause_BikeMaster goHome", "wait 0.5");
+		Assert.Contains("sound playing, volume 0.2", Shown(o, "Bgsource")[0]);
+		Assert.Contains("sound playing", Shown(o, "Ambiencesound")[0]);
 		Assert.Equal(Shown(o, "Ping")[0], Shown(o, "Ping")[1]);
 		Assert.NotEqual(Shown(o, "Ping")[1], Shown(o, "Ping")[2]);
 		Assert.Contains("sound stopped, off", Shown(o, "MUSICSOURCE")[0]);
