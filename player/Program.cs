@@ -61,6 +61,11 @@ static class Program
 				break;
 			case "touch":
 				GameObject other = Find(w[2]);
+				if (other == null)
+				{
+					Console.WriteLine("no object " + w[2]);
+					return;
+				}
 				Collider2D collider = other.GetComponent<Collider2D>() ?? other.AddComponent<Collider2D>();
 				if (w.Count > 3) other.tag = w[3];
 				Host.Send(g, "OnTriggerEnter2D", collider, true, SendMessageOptions.DontRequireReceiver);

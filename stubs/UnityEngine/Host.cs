@@ -182,13 +182,10 @@ namespace UnityEngine
 		{
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject src = original as GameObject ?? ((Component)original).gameObject;
-			bool wasBuilding = building;
-			building = true;
 			GameObject copy = CloneTree(src, null, map);
 			copy.name = src.name + "(Clone)";
 			foreach (KeyValuePair<Object, Object> p in map)
 				if (p.Key is Component && !(p.Key is Transform)) CopyFields(p.Key, p.Value, map);
-			building = wasBuilding;
 			if (copy.activeInHierarchy) Activate(copy);
 			return map[original];
 		}
