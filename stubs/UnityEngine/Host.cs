@@ -64,10 +64,10 @@ namespace UnityEngine
 		{
 			pointer = target;
 			Input.mousePosition = at;
-			Input.down = Input.held = true;
+			Input.down = true;
 		}
 		public static void MovePointer(Vector3 at) { Input.mousePosition = at; }
-		public static void Release() { Input.up = true; Input.held = false; }
+		public static void Release() { Input.up = true; }
 		public static void Key(KeyCode key) { Input.key = key; }
 
 		public static void Frame()
@@ -337,7 +337,7 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		internal static bool down, up, held;
+		internal static bool down, up;
 		internal static KeyCode key;
 		public static Vector3 mousePosition { get; internal set; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
