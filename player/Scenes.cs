@@ -308,7 +308,7 @@ static class Scenes
 		roller.isRoller = true;
 		roller.Refobj = Add<Rigidbody2D>("Roller").gameObject;
 
-		GameObject movers = Obj("Movers", x: 120);
+		GameObject movers = Obj("Movers", x: 120, y: 10);
 		Trigger<Checktriggeraction>("Checktriggeraction", movers);
 		iTweenPath path = Add<iTweenPath>("MoverPath");
 		path.pathName = "MoverPath";

@@ -17,9 +17,8 @@ public class Color_Lift : MonoBehaviour {
 	}
 	public void MoveObject()
 	{
-		// isTriggered is never set here, so repeated touches restart the tween toward the same end
-		// value.
 		if (!isTriggered) {
+			isTriggered = true;
 			iTween.MoveTo (gameObject, iTween.Hash (Posi, EndVal, "time", time, "delay", delay, "islocal", true,"easetype",iTween.EaseType.linear));
 	
 		}

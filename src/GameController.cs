@@ -242,7 +242,7 @@ public class GameController: MonoBehaviour{
 
         Debug.Log("--- totalLevelUnlocked" + PlayerPrefManager.getIntVal(PlayerPrefManager.levelsUnlocked, 1));
 
-		if(LevelSelection_BikeMaster.SelectedLevel==CreateLevelButtons_BM.totalLevelsInGameW1)
+		if(LevelSelection_BikeMaster.SelectedLevel==CreateLevelButtons_BM.totalLevelsInGame)
 		{
 			GameOver.SetActive(true);
 		}
@@ -308,8 +308,9 @@ public class GameController: MonoBehaviour{
 		print("lvl unlocked" + totalLevelUnlocked);
 
        
-        // Saved to levelsUnlocked even in world 2, so that key also gets the world 2 count.
-        PlayerPrefManager.setIntVal(PlayerPrefManager.levelsUnlocked, totalLevelUnlocked);
+        // World 2 keeps its count under its own key only.
+        if (SelectWorld_BM.selectedWorld != 2)
+            PlayerPrefManager.setIntVal(PlayerPrefManager.levelsUnlocked, totalLevelUnlocked);
 
         if (SelectWorld_BM.selectedWorld == 2)
         {

@@ -302,11 +302,10 @@ public class LevelComplte_BikeMaster : MonoBehaviour
             if (LevelNow < 2)
             {
                 LevelStars[LevelsManager.levelToLoad] = '2';
-                for (int i = 0; i < 2; i++)
-                {
-                    Lv_stars[i].SetActive(true);
-                }
-
+            }
+            for (int i = 0; i < 2; i++)
+            {
+                Lv_stars[i].SetActive(true);
             }
             LevelStarsNow = string.Empty;
             for (int i = 0; i < LevelStars.Length; i++)

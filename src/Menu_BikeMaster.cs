@@ -164,8 +164,7 @@ public class Menu_BikeMaster : MonoBehaviour
 		iTween.MoveFrom(playBtn,iTween.Hash("x",playBtn.transform.position.x + 500f,"time",1,"delay",1.6));
 		iTween.MoveFrom(settingsBtn,iTween.Hash("x",settingsBtn.transform.position.x + 500f,"time",1,"delay",1.7));
 		iTween.MoveFrom(mgBtn,iTween.Hash("x",mgBtn.transform.position.x + 500f,"time",1,"delay",1.8));
-		// The title's start height comes from playBtn's y position, not the title's own.
-		iTween.MoveFrom(title,iTween.Hash("y",playBtn.transform.position.y + 500f,"time",1,"delay",1));
+		iTween.MoveFrom(title,iTween.Hash("y",title.transform.position.y + 500f,"time",1,"delay",1));
 
 		this.gameObject.SetActive (true);
 
@@ -199,12 +198,12 @@ public class Menu_BikeMaster : MonoBehaviour
 			DailyBonusPage.SetActive(true);
 
 			// Each bonus shown raises the stored index by one, then zeroes the first index entries
-			// of day. For example, index 2 becomes 3 and clears days 0 to 2. Once the index passes
-			// 30, the loop writes outside the array.
+			// of day. For example, index 2 becomes 3 and clears days 0 to 2. Past 30 it clears them
+			// all.
 			int lastBonus =   PlayerPrefs.GetInt(StoreManager.DailyBonusIndex);
 			lastBonus++;
 			PlayerPrefs.SetInt(StoreManager.DailyBonusIndex,lastBonus);
-			for(int i=0 ; i<lastBonus;i++)
+			for(int i=0 ; i<lastBonus && i<day.Length;i++)
 			{
 				  day[i]=0;
 			}

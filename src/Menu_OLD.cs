@@ -150,7 +150,7 @@ public class Menu_OLD : MonoBehaviour {
 		//check level selected from menu
 		for(int i=1;i<14;i++)
 		{
-			if((GameObject.Find("Level"+i).GetComponent<GUITexture>() as GUITexture).GetScreenRect().Contains(pos))
+			if(i<=PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) && (GameObject.Find("Level"+i).GetComponent<GUITexture>() as GUITexture).GetScreenRect().Contains(pos))
 			{
 				
 				print("this is level btn"+i);
@@ -448,6 +448,7 @@ public class Menu_OLD : MonoBehaviour {
 				str=new string(list);
 				PlayerPrefs.SetString(gameEnum.Packsunlocked,str);
 				countpack=Upgradenumber;
+				countbike=countpack;
 				GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changepacktexture();
 				
 				print("In Pack");

@@ -51,7 +51,7 @@ int Count;
                 return;
             }
 
-            Vector3 value1 = transform.position;
+            Vector3 value1 = transform.localPosition;
             // The 0.15 s lift runs first; the move to Pointmove waits the same 0.15 s, so the two
             // tweens run in sequence rather than together.
             iTween.MoveTo(this.gameObject, iTween.Hash("y", value1.y + Heightvalue, "time", 0.15, "easetype", "Linear", "islocal", true));

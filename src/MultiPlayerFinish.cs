@@ -55,10 +55,12 @@ public class MultiPlayerFinish : MonoBehaviour
         if (IsWinner)
         {
             Player.transform.parent.localScale = Vector3.one * 1.2f;
+            Opponent.transform.parent.localScale = Vector3.one;
         }
         else
         {
             Opponent.transform.parent.localScale = Vector3.one * 1.2f;
+            Player.transform.parent.localScale = Vector3.one;
         }
         foreach (GameObject obj in objectsType1)
         {

@@ -251,7 +251,7 @@ public class SoundManager : MonoBehaviour{
 	
 	
 	/// <summary>
-	/// The delay argument is not used here and playback starts at once; PlayBgM2 does apply it.
+	/// Starts after the given delay, as PlayBgM2 does.
 	/// </summary>
 	public void PlayBgM(bool sloop , float _delay=0){
         
@@ -259,7 +259,7 @@ public class SoundManager : MonoBehaviour{
         {
             MUSICSOURCE[0].clip = bg_music_clip[0];
             MUSICSOURCE[0].loop = sloop;
-            MUSICSOURCE[0].GetComponent<AudioSource>().Play();
+            MUSICSOURCE[0].GetComponent<AudioSource>().PlayDelayed(_delay);
         }
 	}
 	public void PlayBgM2(bool sloop , float _delay=0){
@@ -291,9 +291,7 @@ public class SoundManager : MonoBehaviour{
 	
 	//source1 clips
 	public void PlaySource1Clip(int clipindex ,float delayy){
-        // A check with > lets clipindex equal Length through to the array access; the later <
-        // checks are the ones that stop it.
-        if (clipindex > source1clips.Length) { return; }
+        if (clipindex >= source1clips.Length) { return; }
 		if(!ismutesound) {
 			SORUCE1.clip=source1clips[clipindex];
 			SORUCE1.PlayDelayed(delayy);
@@ -325,7 +323,7 @@ public class SoundManager : MonoBehaviour{
     //Source4 clips
     public void PlaySource4Clip(int clipindex, float delayy)
     {
-        if (clipindex > source4clips.Length) { return; }
+        if (clipindex >= source4clips.Length) { return; }
         // A clip already playing is not cut off; the new request is dropped.
         if (!ismutesound && !SOURCE4.isPlaying)
         {

@@ -28,8 +28,7 @@ public class capture : MonoBehaviour
 
     IEnumerator Capturedata1(bool Snap = false)
     {
-        // Count is static and never goes up in the shown code, so every capture writes into slot 0
-        // until Resetcapture runs.
+        // Count is static and goes up with each capture, so two are kept until Resetcapture runs.
         if (Count < 2)
         {
             print("Count" + Count);
@@ -43,6 +42,7 @@ public class capture : MonoBehaviour
 
             tex[Count].Apply();
             Photosarray[Count] = tex[Count].EncodeToPNG();
+            Count++;
 
         }
         Debug.Log("Capturedata1>>>>>>>>>>>>>>>>>>>>>>>");

@@ -106,6 +106,17 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void FewerStarsThanTheSavedBestStillShowOnThePanel()
+	{
+		string o = RunAfter(ToLevel1, Finish, "wait 3", "button LevelComplte_BikeMaster Replay", "wait 0.5", "button Ingameexit GotoMenu",
+			"button LevelFail_BikeMaster Replay", "wait 0.5", Finish, "wait 3", "show Lv_star1", "show Lv_star2", "show Lv_star3", "prefs");
+		Assert.Contains(": active", Shown(o, "Lv_star1")[0]);
+		Assert.Contains(": active", Shown(o, "Lv_star2")[0]);
+		Assert.Contains(": inactive", Shown(o, "Lv_star3")[0]);
+		Assert.Equal("300000000000000", Pref(o, "LevelStarsData1"));
+	}
+
+	[Fact]
 	public void OnlyTheFrontierLevelUnlocksTheNextOneAndItsCoins()
 	{
 		string o = RunAfter(ToLevel1, Finish, "wait 3", "button LevelComplte_BikeMaster Replay", "wait 0.5", Finish, "wait 3", "prefs");
@@ -196,16 +207,17 @@ public class LevelTests
 	public void PropsMoveWhenTouchedAndByThemselves()
 	{
 		string o = Run("load InGameNew", "show Ping", "show Rotateobj", "touch LinkedLift coll_rear_wheel", "touch Color_Obj_Trigger coll_front_wheel",
-			"touch RollerTrigger coll_front_wheel", "touch Checktriggeraction BikeCollisionBody", "wait 1.5",
+			"touch RollerTrigger coll_front_wheel", "touch Checktriggeraction BikeCollisionBody", "wait 0.15", "show LiftMover", "wait 1.35",
 			"show Color_Lift", "show ColorPath_Rotate", "show Roller", "show RollerTrigger", "show Moveinpath", "show LiftMover", "show Simplemove",
 			"show Rotatobjectto", "show Ping", "show Rotateobj", "touch Checktriggeraction BikeCollisionBody", "touch Color_Obj_Trigger coll_front_wheel");
 		Assert.Contains("position (60, 5, 0)", Shown(o, "Color_Lift")[0]);
 		Assert.Contains("rotation (0, 0, 90)", Shown(o, "ColorPath_Rotate")[0]);
 		Assert.Contains("kinematic False", Shown(o, "Roller")[0]);
 		Assert.Contains("collider disabled", Shown(o, "RollerTrigger")[0]);
-		Assert.DoesNotContain("position (120, 0, 0)", Shown(o, "Moveinpath")[0]);
-		Assert.Contains("position (130, 3, 0)", Shown(o, "LiftMover")[0]);
-		Assert.Contains("position (126, 0, 0)", Shown(o, "Simplemove")[0]);
+		Assert.DoesNotContain("position (120, 10, 0)", Shown(o, "Moveinpath")[0]);
+		Assert.InRange(float.Parse(Shown(o, "LiftMover")[0].Split(", ")[1], System.Globalization.CultureInfo.InvariantCulture), 11, 12.1f);
+		Assert.Contains("position (130, 3, 0)", Shown(o, "LiftMover")[1]);
+		Assert.Contains("position (126, 10, 0)", Shown(o, "Simplemove")[0]);
 		Assert.Contains("rotation (0, 0, 45)", Shown(o, "Rotatobjectto")[0]);
 		Assert.NotEqual(Shown(o, "Ping")[0], Shown(o, "Ping")[1]);
 		Assert.NotEqual(Shown(o, "Rotateobj")[0], Shown(o, "Rotateobj")[1]);

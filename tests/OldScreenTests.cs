@@ -6,11 +6,12 @@ public class OldScreenTests
 	[Fact]
 	public void OldUpgradeMenuShowsCostsAndBuysWithEarnedCash()
 	{
-		string o = Run("load NormalLevelcomplete", "load Menu_OLD", "wait 1", "show Bike3", "click Level2", "wait 1.5", "show Levelselection", "show Upgradepage",
+		string o = Run("load NormalLevelcomplete", "load Menu_OLD", "wait 1", "show Bike3", "click Level2", "wait 1.5", "show Levelselection", "click Level1", "wait 1.5", "show Levelselection", "show Upgradepage",
 			"click Bike3", "show Cost", "show Buy", "show Bikedetails", "click Buy", "show Cost", "click Helmet7", "show Cost", "show helmet",
 			"click Buy", "wait 1", "show Earnedcash", "show Helmet7", "show helmet", "prefs");
 		Assert.Contains("alpha 0.3", Shown(o, "Bike3")[0]);
-		Assert.Contains("position (0, -1, 0)", Shown(o, "Levelselection")[0]);
+		Assert.Contains("position (0, 0, 0)", Shown(o, "Levelselection")[0]);
+		Assert.Contains("position (0, -1, 0)", Shown(o, "Levelselection")[1]);
 		Assert.Contains("position (0, 0, 0)", Shown(o, "Upgradepage")[0]);
 		Assert.Contains("text \"25000\"", Shown(o, "Cost")[0]);
 		Assert.Contains("texture BUY", Shown(o, "Buy")[0]);

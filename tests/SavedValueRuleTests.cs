@@ -6,6 +6,46 @@ using static Play;
 public class SavedValueRuleTests
 {
 	[Fact]
+	public void WorldTwoKeepsItsUnlockCountApartFromWorldOne()
+	{
+		PlayerPrefs.DeleteAll();
+		PlayerPrefs.SetInt(PlayerPrefManager.levelsUnlocked, 5);
+		PlayerPrefs.SetInt("SelectedLevel", 1);
+		LevelSelection_BikeMaster.SelectedLevel = 1;
+		Menu_BikeMaster.IsMultiPlayer = false;
+		SelectWorld_BM.selectedWorld = 2;
+		try
+		{
+			InProcess("load InGameNew", "touch LevelFinishTrigger BikeCollisionBody");
+		}
+		finally
+		{
+			SelectWorld_BM.selectedWorld = 1;
+		}
+		Assert.Equal(5, PlayerPrefManager.getIntVal(PlayerPrefManager.levelsUnlocked, 1));
+		Assert.Equal(2, PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked, 1));
+	}
+
+	[Fact]
+	public void DailyBonusPastTheThirtiethStillShows()
+	{
+		PlayerPrefs.DeleteAll();
+		PlayerPrefs.SetInt(StoreManager.DailyBonusIndex, 30);
+		string o = InProcess("load MainMenu", "wait 2", "show DailyBonusPage");
+		Assert.DoesNotContain("Exception", o);
+		Assert.Contains(": active", Shown(o, "DailyBonusPage")[0]);
+		Assert.Equal(31, PlayerPrefs.GetInt(StoreManager.DailyBonusIndex));
+	}
+
+	[Fact]
+	public void TwoCapturesAreBothKept()
+	{
+		InProcess("load InGameNew", "button capture Resetcapture", "button capture CapaturePic", "wait 0.1", "button capture CapaturePic", "wait 0.1");
+		Assert.NotNull(capture.Photosarray[0]);
+		Assert.NotNull(capture.Photosarray[1]);
+	}
+
+	[Fact]
 	public void OnlyTheLastLevelShowsGameOver()
 	{
 		PlayerPrefs.DeleteAll();
@@ -16,11 +56,11 @@ public class SavedValueRuleTests
 		Assert.Contains(": active", Shown(o, "GameOver")[0]);
 	}
 
-	static string Buy(int cash)
+	static string Buy(int cash, string item = "Jacket8")
 	{
 		PlayerPrefs.DeleteAll();
 		PlayerPrefs.SetInt(gameEnum.Earnedcash, cash);
-		return InProcess("load Menu_OLD", "click Level2", "wait 1.5", "click Jacket8", "click Buy", "show Cost", "show Earnedcash");
+		return InProcess("load Menu_OLD", "click Level1", "wait 1.5", "click " + item, "click Buy", "show Cost", "show Earnedcash");
 	}
 
 	[Fact]
@@ -32,6 +72,8 @@ public class SavedValueRuleTests
 		o = Buy(3000);
 		Assert.Contains("text \"0\"", Shown(o, "Earnedcash")[0]);
 		Assert.Equal("100000010", PlayerPrefs.GetString(gameEnum.Jerseyunlocked));
+		Buy(100000, "Pack4");
+		Assert.Equal(4, Menu_OLD.countbike);
 	}
 
 	[Fact]
