@@ -309,12 +309,13 @@ public class GameController: MonoBehaviour{
 
        
         // World 2 keeps its count under its own key only.
-        if (SelectWorld_BM.selectedWorld != 2)
-            PlayerPrefManager.setIntVal(PlayerPrefManager.levelsUnlocked, totalLevelUnlocked);
-
         if (SelectWorld_BM.selectedWorld == 2)
         {
             PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wb_Unlocked, totalLevelUnlocked);
+        }
+        else
+        {
+            PlayerPrefManager.setIntVal(PlayerPrefManager.levelsUnlocked, totalLevelUnlocked);
         }
         if (DailyChallangePage_BM.isDailyChalLevelPlaying == true)
         {

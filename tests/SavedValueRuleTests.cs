@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Play;
@@ -5,23 +6,29 @@ using static Play;
 [Collection("in-process game")]
 public class SavedValueRuleTests
 {
-	[Fact]
-	public void WorldTwoKeepsItsUnlockCountApartFromWorldOne()
+	/// Plays the level to its finish in the given world, from the saved values the test set.
+	static string Finish(int level, int world, params string[] commands)
 	{
-		PlayerPrefs.DeleteAll();
-		PlayerPrefs.SetInt(PlayerPrefManager.levelsUnlocked, 5);
-		PlayerPrefs.SetInt("SelectedLevel", 1);
-		LevelSelection_BikeMaster.SelectedLevel = 1;
+		PlayerPrefs.SetInt("SelectedLevel", level);
+		LevelSelection_BikeMaster.SelectedLevel = level;
 		Menu_BikeMaster.IsMultiPlayer = false;
-		SelectWorld_BM.selectedWorld = 2;
+		SelectWorld_BM.selectedWorld = world;
 		try
 		{
-			InProcess("load InGameNew", "touch LevelFinishTrigger BikeCollisionBody");
+			return InProcess(new[] { "load InGameNew", "touch LevelFinishTrigger BikeCollisionBody" }.Concat(commands).ToArray());
 		}
 		finally
 		{
 			SelectWorld_BM.selectedWorld = 1;
 		}
+	}
+
+	[Fact]
+	public void WorldTwoKeepsItsUnlockCountApartFromWorldOne()
+	{
+		PlayerPrefs.DeleteAll();
+		PlayerPrefs.SetInt(PlayerPrefManager.levelsUnlocked, 5);
+		Finish(1, 2);
 		Assert.Equal(5, PlayerPrefManager.getIntVal(PlayerPrefManager.levelsUnlocked, 1));
 		Assert.Equal(2, PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked, 1));
 	}
@@ -49,10 +56,7 @@ public class SavedValueRuleTests
 	public void OnlyTheLastLevelShowsGameOver()
 	{
 		PlayerPrefs.DeleteAll();
-		PlayerPrefs.SetInt("SelectedLevel", 15);
-		LevelSelection_BikeMaster.SelectedLevel = 15;
-		Menu_BikeMaster.IsMultiPlayer = false;
-		string o = InProcess("load InGameNew", "touch LevelFinishTrigger BikeCollisionBody", "show GameOver");
+		string o = Finish(15, 1, "show GameOver");
 		Assert.Contains(": active", Shown(o, "GameOver")[0]);
 	}
 
