@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeOutBack, easeInOutBack, easeOutSine, easeOutElasticNarsing }
+	public enum EaseType { linear, easeOutBack, easeInOutBack, easeOutSine, easeOutElastic }
 	public enum LoopType { none, loop, pingPong }
 
 	string kind;
