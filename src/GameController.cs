@@ -401,7 +401,7 @@ public class GameController: MonoBehaviour{
 	{
 		GameObject eff;
 		
-		eff=(GameObject)Instantiate(GameEffectsControler.instance.particleSystems[0]);
+		eff=Instantiate(GameEffectsControler.instance.particleSystems[0]);
 
 		eff.transform.position=lcEffectsPos-new Vector3(zpos[0],-3,0);
 

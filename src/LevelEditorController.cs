@@ -27,7 +27,7 @@ public class LevelEditorController : MonoBehaviour
         1000, 1500, 2000, 2500, 3000, 3500 ,4000, 4500 , 5000, 5500 , 6000 ,6500, 7000, 7500, 8000, 8500, 9000, 9500, 10000, 10500, 11000, 11500 ,12000 ,12500 ,13000 ,13500 ,14000 , 14500 ,15000, 15500
     };
     public static int starsCollected = 0;
-    public static UnityEngine.Vector3 savepoint = UnityEngine.Vector3.one;
+    public static Vector3 savepoint = Vector3.one;
     public static bool isLevelCompleted = false;
     public delegate void LevelFail();
     public delegate void LevelComplete();
@@ -139,8 +139,8 @@ public class LevelEditorController : MonoBehaviour
         // Throws if nothing has subscribed to the event.
         levelFailEvent.Invoke();
     }
-    private static UnityEngine.Vector3 lcEffectsPos = UnityEngine.Vector3.zero;
-    public static void NotifyLevelComplete(UnityEngine.Vector3 position)
+    private static Vector3 lcEffectsPos = Vector3.zero;
+    public static void NotifyLevelComplete(Vector3 position)
     {
         lcEffectsPos = position;
         Debug.Log("pos to celebrate");
@@ -149,15 +149,15 @@ public class LevelEditorController : MonoBehaviour
 
     IEnumerator showLevelCompAnim()
     {
-        GameObject eff = Instantiate(GameEffectsControler.instance.particleSystems[0]) as GameObject;
+        GameObject eff = Instantiate(GameEffectsControler.instance.particleSystems[0]);
         // The first effect is raised 3 units, because subtracting -3 adds to y.
-        eff.transform.position = lcEffectsPos - new UnityEngine.Vector3(zpos[0], -3, 0);
+        eff.transform.position = lcEffectsPos - new Vector3(zpos[0], -3, 0);
         int i = 0;
         // Spawns three end effects 0.5 s apart at x offsets of 3, 1.5 and 0 behind the finish.
         while (i < 3)
         {
-            eff = Instantiate(GameEffectsControler.instance.EndParticleEffects[i]) as GameObject;
-            eff.transform.position = lcEffectsPos - new UnityEngine.Vector3(zpos[i], 0, 0);
+            eff = Instantiate(GameEffectsControler.instance.EndParticleEffects[i]);
+            eff.transform.position = lcEffectsPos - new Vector3(zpos[i], 0, 0);
 
             yield return new WaitForSeconds(0.5f);
             i++;

@@ -122,7 +122,7 @@ public class Menu_OLD : MonoBehaviour {
 		Earnedcash.fontSize=Screen.width/30;
 		Cost.fontSize=Screen.width/30;
 		Cost.text=string.Empty;
-		Earnedcash.text=PlayerPrefs.GetInt(gameEnum.Earnedcash).ToString();;
+		Earnedcash.text=PlayerPrefs.GetInt(gameEnum.Earnedcash).ToString();
 		
 		Buy=GameObject.Find("Buy").GetComponent<GUITexture>();
 		Buy.GetComponent<GUITexture>().texture=Resources.Load("Available") as Texture2D;
@@ -150,7 +150,7 @@ public class Menu_OLD : MonoBehaviour {
 		//check level selected from menu
 		for(int i=1;i<14;i++)
 		{
-			if(i<=PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) && (GameObject.Find("Level"+i).GetComponent<GUITexture>() as GUITexture).GetScreenRect().Contains(pos))
+			if(i<=PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) && GameObject.Find("Level"+i).GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 			{
 				
 				print("this is level btn"+i);
@@ -181,7 +181,7 @@ public class Menu_OLD : MonoBehaviour {
 				biketexturechange.isbikeclicked=true;
 				
 				GameObject.Find("Bikedetails").GetComponent<GUITexture>().texture=Resources.Load("Bikes/Bike"+(k+1)+"details") as Texture2D;
-				GameObject part=(GameObject)Instantiate(Resources.Load("HelixHealing") as GameObject,GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation);
+				GameObject part=Instantiate(Resources.Load("HelixHealing") as GameObject,GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation);
 				Destroy(part,2.0f);
 				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",-1.16,"time",0.5,"delay",0,"easeType","easeInExpo"));
 				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",0.0636,"time",0.5,"delay",0.75,"easeType","easeOutElastic"));
@@ -289,7 +289,7 @@ public class Menu_OLD : MonoBehaviour {
 				biketexturechange.isbikeclicked=true;
 				GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewpacktexture();
 				
-				GameObject part=(GameObject)Instantiate(Resources.Load("HelixHealing") as GameObject,GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation);
+				GameObject part=Instantiate(Resources.Load("HelixHealing") as GameObject,GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation);
 				Destroy(part,2.0f);
 				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",-1.16,"time",0.5,"delay",0,"easeType","easeInExpo"));
 				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",0.0636,"time",0.5,"delay",0.75,"easeType","easeOutElastic"));
@@ -605,11 +605,11 @@ public class Menu_OLD : MonoBehaviour {
 		{
 			// The five unlock strings are read again on every pass through the loop. An item fades
 			// to 30% only when its flag is '0', so any other character shows it as owned.
-			string str=(PlayerPrefs.GetString(gameEnum.Bikesunlocked)).ToString();
-			string str1=(PlayerPrefs.GetString(gameEnum.Helmetsunlocked)).ToString();
-			string str2=(PlayerPrefs.GetString(gameEnum.Packsunlocked)).ToString();
-			string str3=(PlayerPrefs.GetString(gameEnum.Jerseyunlocked)).ToString();
-			string str4=(PlayerPrefs.GetString(gameEnum.Trouserunlocked)).ToString();
+			string str=PlayerPrefs.GetString(gameEnum.Bikesunlocked);
+			string str1=PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
+			string str2=PlayerPrefs.GetString(gameEnum.Packsunlocked);
+			string str3=PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
+			string str4=PlayerPrefs.GetString(gameEnum.Trouserunlocked);
 			char ch=str[i];
 			char ch1=str1[i];
 			char ch2=str2[i];

@@ -25,12 +25,12 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original) { return Host.Clone(original); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Host.Clone(original); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			GameObject g = (GameObject)Host.Clone(original);
 			g.transform.position = position;
 			g.transform.rotation = rotation;
-			return g;
+			return g as T;
 		}
 		public static void Destroy(Object obj, float t = 0) { Host.Destroy(obj, t); }
 	}
