@@ -243,7 +243,6 @@ public class BS_Menu : MonoBehaviour {
 		MoveCam (World_posi);
 		CheckWorld ();
 		WolrdSelection.obj.Open();
-		int star=PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked, 1);
 		// 225 is five worlds of fifteen levels at three stars each.
 		TotalStarCount.text=UnlockStarCount+" / "+(225);
 

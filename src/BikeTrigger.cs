@@ -3,7 +3,6 @@ using UnityEngine;
 /// Savepoint trigger and star touch indicator , instanstiating Explode object
 /// </summary>
 public class BikeTrigger : MonoBehaviour {
-	Component aaaC;
 	public Renderer savePointLight;
 	public Light savePointLight2;
 	public GameObject savePointObj;

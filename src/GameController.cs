@@ -256,7 +256,6 @@ public class GameController: MonoBehaviour{
         switch (SelectWorld_BM.selectedWorld)
         {
             case 1:
-                RateLevelNo = RateLevelNo;
                 break;
             case 2:
                 RateLevelNo = (RateLevelNo + (SelectWorld_BM.selectedWorld * 7)+1);

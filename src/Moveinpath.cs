@@ -51,10 +51,9 @@ int Count;
                 return;
             }
 
-            Vector3 value1 = transform.localPosition;
             // The 0.15 s lift runs first; the move to Pointmove waits the same 0.15 s, so the two
             // tweens run in sequence rather than together.
-            iTween.MoveTo(this.gameObject, iTween.Hash("y", value1.y + Heightvalue, "time", 0.15, "easetype", "Linear", "islocal", true));
+            iTween.MoveTo(this.gameObject, iTween.Hash("y", transform.localPosition.y + Heightvalue, "time", 0.15, "easetype", "Linear", "islocal", true));
             iTween.MoveTo(this.gameObject, iTween.Hash("position", Pointmove.transform.position, "time", Timetofinish, "delay", 0.15, "easetype", "Linear", "islocal", false));
 
             // Count only rises until Movepos.Length - 1, so the trigger is reset at most that many

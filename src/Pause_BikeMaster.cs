@@ -4,7 +4,6 @@ public class Pause_BikeMaster : MonoBehaviour {
 	public GameObject[] objectsType1;
 	public GameObject[] objectsType2;
 	private float val=100f;
-	public Pause_BikeMaster(){}
 
 	void OnEnable () {
 		// Freezes play; OnEnable runs each time Open activates this object.

@@ -55,9 +55,6 @@ public class SoundManager : MonoBehaviour{
 	void Awake () {
 		
 		obj=this;
-		// This saved setting is read but left unused; the mute state comes only from the static
-		// flags.
-		int val = PlayerPrefManager.getIntVal (PlayerPrefManager.musicKEY,1);
         
         if (PlayMusicDefault ) {
 			PlayBgM (PlayMusicLoop, bgMusicDelay);
