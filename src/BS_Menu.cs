@@ -32,7 +32,7 @@ public class BS_Menu : MonoBehaviour {
 	public static BS_Menu Obj;
 	bool isLevelSelection,isWorldSelection;
 	bool onpress;
-	float ydiff, inity;
+	float xdiff, initx;
 	public float MinVal;
 
 
@@ -317,7 +317,7 @@ public class BS_Menu : MonoBehaviour {
 			if (Input.GetMouseButtonDown(0))
 			{
 				onpress = true;
-				inity = Input.mousePosition.x;
+				initx = Input.mousePosition.x;
 			}
 			if (Input.GetMouseButtonUp(0))
 			{
@@ -326,9 +326,9 @@ public class BS_Menu : MonoBehaviour {
 			if (onpress)
 			{
 				// Horizontal drag speed sets offset; after release it decays by 5% per frame.
-				ydiff = (Input.mousePosition.x - inity);
-				inity = Input.mousePosition.x;
-				offset = ydiff * 0.035f;
+				xdiff = (Input.mousePosition.x - initx);
+				initx = Input.mousePosition.x;
+				offset = xdiff * 0.035f;
 			}
 			else {
 					offset = offset * 0.95f;

@@ -352,17 +352,17 @@ public class GameController: MonoBehaviour{
 		iTween.ValueTo(gameObject,iTween.Hash("from",0,"to",_totalscore,"time",0.1f,"onupdatetarget",gameObject,
 		                                      "onupdate","yourScoreTween3","easetype",iTween.EaseType.linear,"delay",2.0f));
 	}
-	void yourScoreTween1(int aa2)
+	void yourScoreTween1(int value)
 	{
-		summaryTxts[0].text	=aa2.ToString() ;
+		summaryTxts[0].text	=value.ToString() ;
 	}
-	void yourScoreTween2(int aa2)
+	void yourScoreTween2(int value)
 	{
-		summaryTxts[1].text	=aa2.ToString() ;
+		summaryTxts[1].text	=value.ToString() ;
 	}
-	void yourScoreTween3(int aa2)
+	void yourScoreTween3(int value)
 	{
-		summaryTxts[2].text	=aa2.ToString() ;
+		summaryTxts[2].text	=value.ToString() ;
 	}
 
 	void StopCamera()

@@ -71,12 +71,12 @@ public class MultiPlayerFinish : MonoBehaviour
         }
         // Each objectsType2 item starts 0.1 s after the previous one: delays 0.2, 0.3, 0.4 and so
         // on.
-        float temp = .2f;
+        float delay = .2f;
         foreach (GameObject obj in objectsType2)
         {
             iTween.Stop(obj);
-            iTween.ScaleFrom(obj, iTween.Hash("Scale", Vector3.zero, "time", .4f, "delay", temp));
-            temp += .1f;
+            iTween.ScaleFrom(obj, iTween.Hash("Scale", Vector3.zero, "time", .4f, "delay", delay));
+            delay += .1f;
         }
         foreach (GameObject obj in objectsType3)
         {
