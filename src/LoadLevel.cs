@@ -38,7 +38,7 @@ public class LoadLevel : MonoBehaviour {
 			// After a level-complete, the newly unlocked level shows its lock sliding up 800 units
 			// instead of hiding it; this is skipped once all 15 are open.
 			if(BS_Menu.isNextLevelClicked && clevel!=1 && clevel==PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld-1]) &&
-				PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld-1])<15){
+				PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld-1])<BS_Menu.totallevels){
 				iTween.MoveTo(Lock,iTween.Hash("y",Lock.transform.position.y+800f,"time",2,"delay", 0.3,"islocal",true));
 				print("+++checked now");
 				Lock.SetActive(true);		
