@@ -24,8 +24,8 @@ public class LevelComplte_BikeMaster : MonoBehaviour
 	/// </summary>
 	public static int StarCount = 3;
 	public GameObject dailyChallangeObject;
-	public UnityEngine.UI.Text textToShow;
-	public UnityEngine.UI.Image StuntPic;
+	public Text textToShow;
+	public Image StuntPic;
 	public GameObject[] Lv_stars;
 	public GameObject FbShare;
 	public GameObject NextBtn, RetryBtn, HomeBtn;

@@ -10,7 +10,7 @@ public class LevelFail_BikeMaster : MonoBehaviour
 
 	public GameObject[] objectsType1;
 	public GameObject[] objectsType2;
-	public UnityEngine.UI.Text textToShow;
+	public Text textToShow;
 	float val = 100;
 	string[] failText = {"Try  again now!","You Failed!","Track Crash!","Bike Busted!"};
 

@@ -59,7 +59,7 @@ public class Menu_BikeMaster : MonoBehaviour
 
 	#region Variables
 	
-	public UnityEngine.UI.Text Coins;
+	public Text Coins;
 
 	#endregion
 
